@@ -49,8 +49,7 @@ namespace FenviTec.Common.Mail
             {
                 success = false;
 
-                Exception exception = smtpException.GetBaseException();
-                errorMessage = "Could not send message. Error: " + exception.Message;
+                errorMessage = "Could not send message. Error: " + smtpException.GetBaseException().Message;
             }
 
             return success;
